@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Portal_Views_CmsNodes_Forms_ListNodeArticleTabsEditor), @"mvc.1.0.view", @"/Portal/Views/CmsNodes/Forms/ListNodeArticleTabsEditor.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {
@@ -113,7 +114,6 @@ using QuaraNo.Cms.Entities;
 #nullable disable
 #nullable restore
 #line 6 "/Portal/Views/CmsNodes/Forms/_ViewImports.cshtml"
-using QuaraNo.Cms.Portal.Nodes.ListArticle;
 
 #line default
 #line hidden

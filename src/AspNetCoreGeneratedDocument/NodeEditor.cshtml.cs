@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Portal_Views_CmsNodes_Forms_NodeEditor), @"mvc.1.0.view", @"/Portal/Views/CmsNodes/Forms/NodeEditor.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {
@@ -15,27 +16,16 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Runtime.TagHelpers;
     using QuaraNo.Cms;
-    using QuaraNo.Cms.Collections;
     using QuaraNo.Cms.Entities;
     using QuaraNo.Cms.Html;
     using QuaraNo.Cms.Nodes;
-    using QuaraNo.Cms.Orm;
     using QuaraNo.Cms.Portal;
     using QuaraNo.Cms.Portal.Common.Asset;
-    using QuaraNo.Cms.Portal.Configuration;
     using QuaraNo.Cms.Portal.Controllers;
-    using QuaraNo.Cms.Portal.Files;
     using QuaraNo.Cms.Portal.Nodes;
-    using QuaraNo.Cms.Portal.Signals;
     using QuaraNo.Common.Extensions;
-    using QuaraNo.Common.Options;
-    using QuaraNo.Orm.Filtering;
-    using QuaraNo.Orm.Fluent;
-    using QuaraNo.Orm.Paging;
-    using QuaraNo.Orm.SqlBuilders;
     #line default
     #line hidden
-    using ViewAttribute = Microsoft.AspNetCore.Mvc.ViewFeatures.ViewAttribute;
 
     #nullable restore
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"Sha256", @"b16920859fc5a109e85601e6134c7bccc4827c689779e76da7f92ca38fb74bad", @"/Portal/Views/CmsNodes/Forms/NodeEditor.cshtml")]

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Portal_Views_CmsNodes_Forms_NodeReferenceEditor), @"mvc.1.0.view", @"/Portal/Views/CmsNodes/Forms/NodeReferenceEditor.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {

@@ -21,7 +21,6 @@ using QuaraNo.Cms.Portal.Controllers;
     #nullable disable
     #nullable restore
     #line (5,2)-(7,32) "/Portal/_ViewImports.cshtml"
-using QuaraNo.Cms.Portal.Models;
 using Microsoft.AspNetCore.Mvc.TagHelpers;
 
 #line default

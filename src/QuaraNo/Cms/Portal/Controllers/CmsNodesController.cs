@@ -20,9 +20,6 @@ using QuaraNo.Cms.Signals.Models;
 using QuaraNo.Cms.Portal.Common.Nodes;
 using QuaraNo.Cms.Controllers;
 using QuaraNo.Common.Extensions;
-using QuaraNo.Orm.Internal;
-using QuaraNo.Orm.Models;
-using QuaraNo.Orm.Entities;
 using QuaraNo.Orm;
 using QuaraNo.Cms.Common;
 using QuaraNo.Cms.Media;
@@ -33,7 +30,6 @@ using QuaraNo.Cms.Authentication;
 using QuaraNo.Cms.EndPoints;
 using QuaraNo.Cms.Portal.Nodes;
 
-using Routing = QuaraNo.Cms.Portal.Nodes.NodeRouting;
 using QuaraNo.Common.Imaging;
 using QuaraNo.Cms.Portal.Common.ListArticles;
 

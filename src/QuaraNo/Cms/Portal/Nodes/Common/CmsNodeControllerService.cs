@@ -2,7 +2,6 @@ using System.Linq;
 using QuaraNo.Cms.Authentication;
 using QuaraNo.Cms.Common;
 using QuaraNo.Cms.Controllers;
-using QuaraNo.Cms.Extensions.RequestContext;
 using QuaraNo.Cms.Nodes;
 using QuaraNo.Cms.Portal.Common.Nodes;
 

@@ -1,7 +1,6 @@
 using System;
 using Markdig.Parsers;
 using Markdig.Syntax;
-using QuaraNo.Common.Extensions.Text;
 using QuaraNo.Cms.MarkdownParser;
 
 namespace QuaraNo.Cms.Portal.Nodes.Common.Markdown.Sitemap
