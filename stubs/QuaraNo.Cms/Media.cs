@@ -22,14 +22,16 @@ namespace QuaraNo.Cms.Media
         public bool Hidden { get; set; }
     }
 
-    public class MediaHelper
+    public class MediaHelper : IDisposable
     {
         private readonly string folder;
+        private readonly bool temporary;
 
         public MediaHelper(IConfiguration configuration, IHostEnvironment environment)
         {
             var setting = configuration["Cms:FilesFolder"];
-            folder = String.IsNullOrWhiteSpace(setting)
+            temporary = String.IsNullOrWhiteSpace(setting);
+            folder = temporary
                 ? Path.Combine(Path.GetTempPath(), "QuaraNo.Cms", Guid.NewGuid().ToString("N"))
                 : Path.Combine(environment.ContentRootPath, setting);
         }
@@ -51,6 +53,13 @@ namespace QuaraNo.Cms.Media
             if (key == null || !Regex.IsMatch(key, "^[0-9a-f]{32}$") || !directory.Exists)
                 return null;
             return directory.GetFiles().FirstOrDefault();
+        }
+
+        /// <summary>A folder under the system's temp folder lives as long as the host.</summary>
+        public void Dispose()
+        {
+            if (temporary && Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
     }
 }
