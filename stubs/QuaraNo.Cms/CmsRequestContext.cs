@@ -52,7 +52,7 @@ namespace QuaraNo.Cms
         public PortalNodeContext PortalNode()
         {
             var attribute = HttpContext.GetEndpoint()?.Metadata.GetMetadata<PortalNodeAttribute>();
-            return attribute == null ? null : new PortalNodeContext(attribute, new DummySiteNode { Title = attribute.Name, Url = HttpContext.Request.Path });
+            return attribute == null ? null : new PortalNodeContext(new DummySiteNode { Title = attribute.Name, Url = HttpContext.Request.Path });
         }
 
         public string UniqueClientId() => "cms" + Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -75,13 +75,11 @@ namespace QuaraNo.Cms
 
     public class PortalNodeContext
     {
-        public PortalNodeContext(PortalNodeAttribute attribute, SiteNode node)
+        public PortalNodeContext(SiteNode node)
         {
-            Attribute = attribute;
             Node = node;
         }
 
-        public PortalNodeAttribute Attribute { get; }
         public SiteNode Node { get; }
     }
 

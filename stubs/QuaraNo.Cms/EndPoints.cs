@@ -17,8 +17,6 @@ namespace QuaraNo.Cms.EndPoints
     public class SiteEndpointModel
     {
         public string Url { get; set; }
-        public string Controller { get; set; }
-        public string Action { get; set; }
     }
 
     public interface ICmsEndpointHelper
@@ -44,7 +42,7 @@ namespace QuaraNo.Cms.EndPoints
                     ? "/" + action.AttributeRouteInfo.Template.TrimStart('/')
                     : urlHelper.Action(new UrlActionContext { Action = action.ActionName, Controller = action.ControllerName });
                 if (url != null && !model.Urls.Any(endpoint => endpoint.Url == url))
-                    model.Urls.Add(new SiteEndpointModel { Url = url, Controller = action.ControllerName, Action = action.ActionName });
+                    model.Urls.Add(new SiteEndpointModel { Url = url });
             }
             return model;
         }

@@ -17,7 +17,6 @@ namespace QuaraNo.Cms.Portal
     {
         public CmsExtenderViewLocation Location { get; set; }
         public string Reference { get; set; }
-        public string Label { get; set; }
         public string ViewPath { get; set; }
     }
 
