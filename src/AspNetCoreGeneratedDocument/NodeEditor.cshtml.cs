@@ -611,7 +611,7 @@ namespace AspNetCoreGeneratedDocument
                     // the list. The uploaded item is appended afterwards.
                     WriteLiteral(@" > li:not(.dummy)"")
                             .each(function () {
-                                if (filename == $(this).dataSource().Filename) { $(this).addClass(""deleted""); }
+                                if (filename == ($(this).dataSource().Filename || """").toLowerCase()) { $(this).addClass(""deleted""); }
                             });
 
                         // Append file
@@ -1122,12 +1122,10 @@ namespace AspNetCoreGeneratedDocument
 #line default
 #line hidden
 #nullable disable
-                    // The form-level change handler is bound after the initial ContentType
-                    // trigger, so invalidate first runs on the next change that bubbles to the
-                    // form. Until then the delete button keeps the hide class added when it was
-                    // set up. Without AuthStructureEditor every listed element is disabled, and
+                    // invalidate runs once when the form opens and again on every change that
+                    // bubbles to the form. Without AuthStructureEditor every listed element is disabled, and
                     // delete stays hidden for new nodes either way.
-                    WriteLiteral("\",\n                    \"#profileContainer\", \n                    \"#profiles\", \n                    \"#addProfile\"\n                ]));\n            \n            const viewHelper = {\n                invalidate: function() {\n                    let disable = !(!!formData && !!formData.AuthStructureEditor);\n                    \n                    $elements.toggleClass(\"disabled\", disable).prop(\"disabled\", disable);\n                    $bttnDelete.toggleClass(\"hide\", isNew || disable);\n                }\n            };\n            \n            $form.on(\"change\", () => viewHelper.invalidate());\n        });\n    ");
+                    WriteLiteral("\",\n                    \"#profileContainer\", \n                    \"#profiles\", \n                    \"#addProfile\"\n                ]));\n            \n            const viewHelper = {\n                invalidate: function() {\n                    let disable = !(!!formData && !!formData.AuthStructureEditor);\n                    \n                    $elements.toggleClass(\"disabled\", disable).prop(\"disabled\", disable);\n                    $bttnDelete.toggleClass(\"hide\", isNew || disable);\n                }\n            };\n            \n            $form.on(\"change\", () => viewHelper.invalidate());\n            viewHelper.invalidate();\n        });\n    ");
                 }
                 );
                 __Microsoft_AspNetCore_Mvc_TagHelpers_ScriptTagHelper = CreateTagHelper<global::Microsoft.AspNetCore.Mvc.TagHelpers.ScriptTagHelper>();

@@ -83,11 +83,11 @@ namespace AspNetCoreGeneratedDocument
                     // The case labels are the server enum names, so they match only if State
                     // reaches the client as those same names rather than as numbers.
                     Write(QuaraNo.Cms.Entities.eNodeState.Draft.ToString());
-                    WriteLiteral("\":\n                                        $div.addClass(\"state_pending\");\n                                        break;\n                                    case \"");
-                    Write(QuaraNo.Cms.Entities.eNodeState.Online.ToString());
                     WriteLiteral("\":\n                                        $div.addClass(\"state_draft\");\n                                        break;\n                                    case \"");
-                    Write(QuaraNo.Cms.Entities.eNodeState.Offline.ToString());
+                    Write(QuaraNo.Cms.Entities.eNodeState.Online.ToString());
                     WriteLiteral("\":\n                                        $div.append($(\"<i class='icon-eye' />\"));\n                                        break;\n                                    case \"");
+                    Write(QuaraNo.Cms.Entities.eNodeState.Offline.ToString());
+                    WriteLiteral("\":\n                                        $div.addClass(\"state_deleted\");\n                                        break;\n                                    case \"");
                     Write(QuaraNo.Cms.Entities.eNodeState.Deleted.ToString());
                     WriteLiteral("\":\n                                        $div.addClass(\"state_deleted\");\n                                        break;\n                                }\n    \n                                switch(item.ContentType || '') {\n                                    case \"");
                     // Write renders the enum's name whether or not ToString is called, so these
@@ -97,7 +97,7 @@ namespace AspNetCoreGeneratedDocument
                     Write(QuaraNo.Cms.Entities.eNodeContentType.NodeReference);
                     // Node references are marked disabled, so onClick rejects them and a reference
                     // can never be chosen as the target of another reference.
-                    WriteLiteral("\":\n                                        $div.append($(\"<i class='link-ext' title='Node reference' />\"));\n                                        $div.addClass(\"disabled\");\n                                        break;\n                                    case \"");
+                    WriteLiteral("\":\n                                        $div.append($(\"<i class='icon-link-ext' title='Node reference' />\"));\n                                        $div.addClass(\"disabled\");\n                                        break;\n                                    case \"");
                     Write(QuaraNo.Cms.Entities.eNodeContentType.Page.ToString());
                     WriteLiteral("\":\n                                        $div.append($(\"<i class='icon-puzzle' title='Partial' />\"));\n                                        break;\n                                    case \"");
                     Write(QuaraNo.Cms.Entities.eNodeContentType.Redirect.ToString());
@@ -108,7 +108,7 @@ namespace AspNetCoreGeneratedDocument
                     // strictly: an exclude entry of "5" does not disable an item whose Id is 5.
                     // The fallback list ends with ""+item.Id so that an Id of 0, which is falsy,
                     // still yields the label "0".
-                    WriteLiteral("\":\n                                        $div.append($(\"<i class='icon-link' title='Action' />\"));\n                                        break;\n                                }\n    \n                                var txt = firstText([item.Label, item.TitleMenu, item.Title, item.ContentType, \"\"+item.Id]);\n                                $div.append($(\"<span/>\").text(txt));\n                                \n                                if (data && data.exclude && data.exclude.includes(item.Id)) {\n                                    $div.addClass(\"disabled\")\n                                        .css({ borderColor: \"white\", color: \"#aaa\" });\n                                }\n                            }\n                        });\n                    });\n                }\n            }\n            \n            $form.find(\"#bttnClose\").setClick(function (event) {\n                $form.trigger(\"close\");\n            });\n            \n            // Load the structure\n            $form.find(\"#bttnRefresh\")" +
+                    WriteLiteral("\":\n                                        $div.append($(\"<i class='icon-link' title='Action' />\"));\n                                        break;\n                                }\n    \n                                var txt = firstText([item.Label, item.TitleMenu, item.Title, item.ContentType, \"\"+item.Id]);\n                                $div.append($(\"<span/>\").text(txt));\n                                \n                                if (data && data.exclude && data.exclude.includes(item.Id)) {\n                                    $div.addClass(\"disabled\")\n                                        .css({ borderColor: \"white\", color: \"#aaa\" });\n                                }\n                            }\n                        });\n                    });\n                }\n            }\n            \n            $form.find(\"#bttnCancel\").setClick(function (event) {\n                $form.trigger(\"close\");\n            });\n            \n            // Load the structure\n            $form.find(\"#bttnRefresh\")" +
                     ".setClick(function (event) {\n                view.load();\n            });\n\n            view.load();\n        });\n    ");
                 }
                 );

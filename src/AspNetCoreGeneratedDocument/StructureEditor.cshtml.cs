@@ -188,7 +188,7 @@ namespace AspNetCoreGeneratedDocument
                 WriteLiteral("\":\n                                    $div.append($(\"<i class='icon-cube' title='Profiler' />\"));\n                                    break;\n                                case \"");
                 Write(eNodeContentType.CmsReference);
                 WriteLiteral("\":\n                                    $div.append($(\"<i class='icon-link-ext' title='Node reference' />\"));\n" +
-                    "                                    description = ((item.ReferenceNode || [])[0].Description || item.ContentType);\n" +
+                    "                                    description = (((item.ReferenceNode || [])[0] || {}).Description || item.ContentType);\n" +
                     "                                    break;\n                                case \"");
                 Write(eNodeContentType.CmsView.ToString());
                 WriteLiteral("\":\n                                    $div.append($(\"<i class='icon-puzzle' title='Partial' />\"));\n                                    break;\n                                case \"");
@@ -203,7 +203,7 @@ namespace AspNetCoreGeneratedDocument
                 // objects. It skips li elements without a data-bound div and leaves ch out when a
                 // node has no children.
                 WriteLiteral("\":\n                                    $div.append($(\"<i class='icon-link' title='Action' />\"));\n                                    break;\n                            }\n    \n" +
-                    "                            $div.append(description);\n\n                            let $li = $(\"<li/>\").attr(\"id\", \"node\" + item.Id)\n" +
+                    "                            $div.append(document.createTextNode(description));\n\n                            let $li = $(\"<li/>\").attr(\"id\", \"node\" + item.Id)\n" +
                     "                                .addClass(\"node-draggable\")\n                                .attr(\"edit\", 1).append($div);\n    \n" +
                     "                            $ol.append($li);\n    \n                            // Add click to item\n" +
                     "                            $div.setClick(function(event) {\n                                forms.showNodeDetails.call(this);\n                            });\n    \n" +
@@ -272,7 +272,7 @@ namespace AspNetCoreGeneratedDocument
                     "                        if ($ol != null) {\n                            forms.$list = $ol;\n                            \n" +
                     "                            $ol.addClass(\"unselectable\");\n\n                            let all = $([$ol[0]].concat($ol.find(\"ol\").toArray()));\n" +
                     "                            $.each(all, function (index, element) {\n                                forms._addSorting(element);\n                            });\n" +
-                    "                        }\n    \n                        if ($ol.children().length === 0) {\n                            forms.onNew();\n                        }\n" +
+                    "                        }\n    \n                        if ($ol.children().length === 0) {\n                            forms.newNode(null);\n                        }\n" +
                     "                    });\n                },\n                setRoles: function (formData) {\n" +
                     "                    forms.authStructureEditor = (formData && formData.AuthStructureEditor) === true;\n" +
                     "                    forms.authContentEditor  = (formData && formData.AuthStructureEditor) === true;\n" +
@@ -292,7 +292,7 @@ namespace AspNetCoreGeneratedDocument
                     "                                }\n                             });\n                             \n" +
                     "                             $div.trigger(\"overlay-panel\", [$view, large]);\n                        });\n                },\n            };\n            \n" +
                     "            $div.on(\"show-details\", function(event, viewId, large) {\n                event.preventDefault();\n                event.stopPropagation();\n" +
-                    "                forms.showDetails(event, viewId, large);\n            });\n    \n" +
+                    "                forms.showDetails(viewId, null, null, false, null, large);\n            });\n    \n" +
                     "            const $bttnNew = $div.find(\"#bttnNew\").setClick(function () { forms.newNode(null); });\n" +
                     "            const $bttnRefresh = $div.find(\"#bttnRefresh\").setClick(function () { forms.loadStructure(); });\n    \n" +
                     "            $container\n                .on(\"clean\", function (event) {\n                    event.preventDefault();\n                    event.stopPropagation();\n                    \n" +

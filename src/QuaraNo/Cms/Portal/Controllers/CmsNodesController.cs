@@ -587,7 +587,7 @@ public class CmsNodesController : PortalControllerBase
 
 		model.Node = this.RequestContext.PortalNode()?.Node;
 
-		return View("~/Portal/Views/CmsNodes/ListEditor.cshtml");
+		return View("~/Portal/Views/CmsNodes/ListEditor.cshtml", model);
 	}
 
 
@@ -726,9 +726,9 @@ public class CmsNodesController : PortalControllerBase
 	{
 		VerboseResponseResult<ListArticleModel> response = new VerboseResponseResult<ListArticleModel>();
 
-		// A missing article id is reported as an error message instead of an exception. The
+		// A missing article or list node id is reported as an error message instead of an exception. The
 		// response is created directly rather than through CreateResponse.
-		if (model == null || !model.Id.HasValue)
+		if (model == null || !model.Id.HasValue || !model.NodeId.HasValue)
 		{
 			response.Error = "Invalid article";
 		}
