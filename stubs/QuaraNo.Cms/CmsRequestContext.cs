@@ -28,7 +28,7 @@ namespace QuaraNo.Cms
         }
 
         public HttpContext HttpContext { get; }
-        public iAccountModel Account { get; }
+        public AccountModel Account { get; }
         public CmsSession Session { get; }
 
         public CmsAuthorizationContext AuthorizationContext() => new CmsAuthorizationContext(Account.Roles);

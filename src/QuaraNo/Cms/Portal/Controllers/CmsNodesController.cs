@@ -25,7 +25,6 @@ using QuaraNo.Cms.Common;
 using QuaraNo.Cms.Media;
 using QuaraNo.Cms.Models;
 using QuaraNo.Cms.Portal.Nodes.Common;
-using QuaraNo.Cms.Users;
 using QuaraNo.Cms.Authentication;
 using QuaraNo.Cms.EndPoints;
 using QuaraNo.Cms.Portal.Nodes;
@@ -56,7 +55,7 @@ public class CmsNodesController : PortalControllerBase
 	public const string StructureTabGroup = "StructureTabGroup";
 
 	public CmsNodesController (
-		CmsRequestContext requestContest,
+		CmsRequestContext requestContext,
 		IListNodeService listNodeService,
 		IDownloadRequestHelper downloadRequestHelper,
 		NodeHelper nodeHelper,
@@ -64,7 +63,7 @@ public class CmsNodesController : PortalControllerBase
 		NodeFormDataCache nodeFormDataCache,
 		ILogger<CmsNodesController> logger,
 		SiteStructureHelper siteStructureHelper,
-		CmsNodeControllerService nodeControllerService) : base(requestContest)
+		CmsNodeControllerService nodeControllerService) : base(requestContext)
 	{
 		SiteStructureHelper = siteStructureHelper;
 		DownloadRequestHelper = downloadRequestHelper;
@@ -303,15 +302,12 @@ public class CmsNodesController : PortalControllerBase
 	[SessionRequestValidator]
 	public IActionResult StructureDownloadMedia ([FromBody] DownloadNodeFileViewModel model)
 	{
-		// Account
-		iAccountModel account = this.RequestContext.Account;
-
 		// Media helper
 		MediaHelper mediaHelper = this.RequestContext.MediaHelper();
 
 		// File
 		FileInfo pathFileInfo = null;
-		MediaEntity me = null;
+		MediaEntity mediaEntity = null;
 		FileDownload download = null;
 
 		// Result
@@ -344,8 +340,8 @@ public class CmsNodesController : PortalControllerBase
 				if (model.FkNode.HasValue)
 				{
 					// If we have media entity, create file info
-					if ((me = NodeHelper.FetchMediaEntity (model.FkNode.Value, model.Id.Value)).Exists())
-						pathFileInfo = mediaHelper.FileInfo (me);
+					if ((mediaEntity = NodeHelper.FetchMediaEntity (model.FkNode.Value, model.Id.Value)).Exists())
+						pathFileInfo = mediaHelper.FileInfo (mediaEntity);
 				}
 			}
 		}
@@ -533,7 +529,7 @@ public class CmsNodesController : PortalControllerBase
 		VerboseResponseResult<NodeDefinedViewModel> result = CreateResponse<NodeDefinedViewModel>();
 
 		// Resolve service
-		IViewRenderService v = this.RequestContext.GetService<IViewRenderService>();
+		IViewRenderService viewRenderService = this.RequestContext.GetService<IViewRenderService>();
 
 		
 		// Validate then proceed
@@ -542,7 +538,7 @@ public class CmsNodesController : PortalControllerBase
 			result.SetError(ModelState);
 		}
 		// Check if view path exists when needed
-		else if (model.ViewType != eNodeViewType.StaticView && (!v.ValidateExistenceView(model.ViewPath)))
+		else if (model.ViewType != eNodeViewType.StaticView && (!viewRenderService.ValidateExistenceView(model.ViewPath)))
 		{
 			result.SetError(nameof(NodeDefinedViewModel.ViewPath), "Viewpath does not exists");
 		}
@@ -557,11 +553,11 @@ public class CmsNodesController : PortalControllerBase
 	}
 
 
-	[SessionUpdate]
-	[AuthorizationRequired(CmsAuthorizationRoles.Editor)]
 	/// <summary>
 	/// Shows a json of site defs
 	/// </summary>
+	[SessionUpdate]
+	[AuthorizationRequired(CmsAuthorizationRoles.Editor)]
 	public JsonResult CmsActionList ()
 	{
 		// Only the URL of each endpoint is returned; the other endpoint details are dropped.
